@@ -599,7 +599,7 @@ public class PlayerDataManager : MonoBehaviour {
     // 获取观看视频广告体力奖励
     public void GetVideoAwardEnergy()
     {
-        SaveDataManager.Instance.AddMoney(3);
+        SaveDataManager.Instance.RecoveryEnergy(3);
         BaseDialog<TipsDialog>.Instance.ShowGetItemTips(UtilsTools.EnergyIconPath, UtilsTools.ItemEnergyName, 3, null);
         DoneGetVideoAdAwardEnergy();
     }

@@ -89,6 +89,7 @@ namespace UnityEngine
         {
             foreach (Transform child in transform.children.ToList()) child.gameObject.DestroyTree();
             transform.SetParent(null);
+            foreach (MonoBehaviour mb in components.OfType<MonoBehaviour>()) mb.Call("OnDestroy");
             destroyed = true;
             foreach (Component c in components) c.destroyed = true;
             All.Remove(this);

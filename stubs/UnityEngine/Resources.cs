@@ -1,7 +1,8 @@
 // Stand-in for Unity's Resources folder and prefabs. A prefab is a view: a text file
 // Resources/<path>.txt with one node a line, "path: Component Component(key=value,...)", where the
 // path is under the root ("." for the root). For an Animation the keys are clip names and the values
-// their lengths in seconds; for other components they set public fields. Sprites and sounds are
+// their lengths in seconds; for other components they set public fields (a Vector2 as "x y"), and
+// RectTransform(sizeDelta=600 40) sets the node's own RectTransform. Sprites and sounds are
 // placeholder files of that path, loaded by name only.
 using System;
 using System.Collections.Generic;
@@ -92,7 +93,8 @@ namespace UnityEngine
                     args = spec.Substring(i + 1, close - i - 1);
                     i = close + 1;
                 }
-                Component c = go.AddComponent(FindType(typeName));
+                Type type = FindType(typeName);
+                Component c = type == typeof(RectTransform) ? go.transform : go.AddComponent(type);
                 if (args == null) continue;
                 foreach (string pair in args.Split(',', StringSplitOptions.RemoveEmptyEntries))
                 {
@@ -104,14 +106,26 @@ namespace UnityEngine
                         continue;
                     }
                     var field = c.GetType().GetField(key);
-                    if (field != null) field.SetValue(c, Convert.ChangeType(value, field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    if (field != null) field.SetValue(c, Parse(value, field.FieldType));
                     else
                     {
                         var prop = c.GetType().GetProperty(key);
-                        prop.SetValue(c, Convert.ChangeType(value, prop.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
+                        prop.SetValue(c, Parse(value, prop.PropertyType));
                     }
                 }
             }
+        }
+
+        /// <summary>A value as the field's type; a Vector2 is written "x y".</summary>
+        private static object Parse(string value, Type type)
+        {
+            var culture = System.Globalization.CultureInfo.InvariantCulture;
+            if (type == typeof(Vector2))
+            {
+                string[] xy = value.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                return new Vector2(float.Parse(xy[0], culture), float.Parse(xy[1], culture));
+            }
+            return Convert.ChangeType(value, type, culture);
         }
 
         private static Type FindType(string name)

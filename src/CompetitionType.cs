@@ -1,0 +1,5 @@
+public enum CompetitionType
+{
+    General,
+    Practice,
+}

@@ -1,0 +1,6 @@
+public class MainMenuBoxerSubDialog : MainMenuShopSubDialog
+{
+    public MainMenuBoxerSubDialog() : base(MainMenuDialog.SubDialogType.Boxer)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public class MainMenuGloveSubDialog : MainMenuShopSubDialog
+{
+    public MainMenuGloveSubDialog() : base(MainMenuDialog.SubDialogType.Glove)
+    {
+    }
+}

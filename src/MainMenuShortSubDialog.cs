@@ -1,0 +1,6 @@
+public class MainMenuShortSubDialog : MainMenuShopSubDialog
+{
+    public MainMenuShortSubDialog() : base(MainMenuDialog.SubDialogType.Short)
+    {
+    }
+}

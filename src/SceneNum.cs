@@ -1,0 +1,11 @@
+namespace SceneMoudle
+{
+    /// <summary>
+    /// The scenes by build index.
+    /// </summary>
+    public enum SceneNum
+    {
+        MainMenu,
+        GamePlay,
+    }
+}
