@@ -56,6 +56,7 @@ namespace UnityEngine.Events
     {
         private readonly List<UnityAction> _listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) { _listeners.Add(call); }
+        public void RemoveAllListeners() { _listeners.Clear(); }
         public void Invoke() { foreach (UnityAction call in _listeners.ToArray()) call(); }
     }
 }

@@ -2,7 +2,8 @@
 // Resources/<path>.txt with one node a line, "path: Component Component(key=value,...)", where the
 // path is under the root ("." for the root). For an Animation the keys are clip names and the values
 // their lengths in seconds; for other components they set public fields (a Vector2 as "x y"), and
-// RectTransform(sizeDelta=600 40) sets the node's own RectTransform. Sprites and sounds are
+// RectTransform(sizeDelta=600 40) sets the node's own RectTransform; the word "inactive" makes the
+// node start inactive. Sprites and sounds are
 // placeholder files of that path, loaded by name only.
 using System;
 using System.Collections.Generic;
@@ -86,6 +87,11 @@ namespace UnityEngine
                 int start = i;
                 while (i < spec.Length && !char.IsWhiteSpace(spec[i]) && spec[i] != '(') i++;
                 string typeName = spec.Substring(start, i - start);
+                if (typeName == "inactive")
+                {
+                    go.SetActive(false);
+                    continue;
+                }
                 string args = null;
                 if (i < spec.Length && spec[i] == '(')
                 {
