@@ -50,6 +50,13 @@ static class Program
                 break;
             case "key":
                 Host.Press(Enum.Parse<KeyCode>(words[1]));
+                if (_boxer)
+                {
+                    // What the fight would read of the boxer's commands.
+                    var commonds = _boxer.GetComponent<InputCommond>().Commonds;
+                    Console.WriteLine("boxer commands: " + string.Join(" ", commonds));
+                    commonds.Clear();
+                }
                 break;
             case "show":
                 Dialog(words[1]).Show();

@@ -33,7 +33,7 @@ public class SaveDataManager : MonoSingleton<SaveDataManager>
     }
 
     /// <summary>
-    /// The starting values: 500 money, full energy, a level 1 club, boxer 1, four rivals and every
+    /// The starting values: 500 money, full energy, a level 1 club with 60 score, boxer 1, four rivals and every
     /// rank award not got.
     /// </summary>
     private static JsonSaveData NewSaveData()
@@ -42,6 +42,7 @@ public class SaveDataManager : MonoSingleton<SaveDataManager>
         data.ClubName = "Rookie Club";
         data.ClubLogoIconPath = "Art/Club/Logo01";
         data.ClubColorPath = "Art/Club/Color01";
+        data.ClubScore = 60;
         data.ClubLv = 1;
         data.Money = 500;
         data.Energy = MAX_ENERGY;

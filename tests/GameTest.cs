@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The game is made of singletons, so its tests run one at a time.
@@ -14,6 +15,13 @@ public abstract class GameTest
         Host.Reset();
     }
 
+    /// <summary>Starts the game as its first scene does, and runs its first frame.</summary>
+    protected static void StartGame()
+    {
+        new GameObject("MainMenuStartIn").AddComponent<MainMenuStartIn>();
+        Host.Frame(0);
+    }
+
     /// <summary>Runs frames of 0.1 s for the given seconds.</summary>
     protected static void Tick(float seconds)
     {
@@ -21,5 +29,21 @@ public abstract class GameTest
         {
             Host.Frame(0.1f);
         }
+    }
+
+    /// <summary>Clicks the button at path under the dialog as a pointer would; false when it can't be clicked.</summary>
+    protected static bool Click(BaseDialog dialog, string path)
+    {
+        return Host.Click(dialog.PanelTran.Find(path).GetComponent<Button>());
+    }
+
+    protected static string TextOf(BaseDialog dialog, string path)
+    {
+        return dialog.PanelTran.Find(path).GetComponent<Text>().text;
+    }
+
+    protected static bool IsActive(BaseDialog dialog, string path)
+    {
+        return dialog.PanelTran.Find(path).gameObject.activeInHierarchy;
     }
 }
