@@ -427,6 +427,7 @@ public class PlayerDataManager : MonoBehaviour {
         if (_sumSignedNum >= 7)
         {
             Debug.Log("新的一周重新设置次数");
+            _sumSignedNum = 0;
             PlayerPrefs.SetInt(SignedNum, 0);
             PlayerPrefs.Save();
         }
