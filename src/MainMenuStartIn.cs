@@ -4,7 +4,8 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// First entry into the game: the main menu scene's object. It makes the menu's cameras, shows the
-/// main menu at launch and on every later load of the main menu scene, and opens the day's check-in.
+/// main menu at launch and on every later load of the main menu scene, each time with its five-star
+/// window, and opens the day's check-in.
 /// </summary>
 public class MainMenuStartIn : MonoBehaviour
 {
@@ -23,6 +24,7 @@ public class MainMenuStartIn : MonoBehaviour
     {
         SoundManager.Instance.RefreshMusic();
         MainMenuDialog.Instance.Show();
+        MainMenuDialog.Instance.CheckToShowFiveStarWind();
         PlayerDataManager.Instance.RestartSignNum();
         if (PlayerDataManager.Instance.HaveDayAward)
         {
@@ -35,6 +37,7 @@ public class MainMenuStartIn : MonoBehaviour
         if (scene.buildIndex == (int)SceneNum.MainMenu)
         {
             MainMenuDialog.Instance.Show();
+            MainMenuDialog.Instance.CheckToShowFiveStarWind();
         }
     }
 }

@@ -14,6 +14,14 @@ public class PlayerDataTests : GameTest
     private static void SetStampBack(int seconds) =>
         PlayerPrefs.SetString("LastRecoveryEnergyTime", (MainMenuDialog.GetTimeNowTimeStamp() - seconds).ToString());
 
+    /// <summary>The main menu scene loads again, as after a match.</summary>
+    private static void ReloadMenu()
+    {
+        Menu.Hide();
+        UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+        Assert.True(Menu.IsVisble);
+    }
+
     [Fact]
     public void HintConfirmAndOffersOpenAndClose()
     {
@@ -56,7 +64,6 @@ public class PlayerDataTests : GameTest
     {
         StartGame();
         EvaluationDialog ev = EvaluationDialog.Instance;
-        Menu.CheckToShowFiveStarWind();
         Assert.Equal("1000", TextOf(Menu, "FiveStarWind/BtnFiveStar/TxtAward"));
         Assert.True(Click(Menu, "FiveStarWind/BtnFiveStar"));
         Assert.True(ev.IsVisble);
@@ -64,7 +71,7 @@ public class PlayerDataTests : GameTest
         Assert.Equal(1500, Save.Money);
         Assert.False(ev.IsVisble);
         Assert.False(IsActive(Menu, "FiveStarWind"));
-        Menu.CheckToShowFiveStarWind();
+        ReloadMenu();
         Assert.False(IsActive(Menu, "FiveStarWind"));
     }
 
@@ -72,14 +79,11 @@ public class PlayerDataTests : GameTest
     public void FiveStarWindowStaysHiddenOnceClosedAndNoAdsOnceBought()
     {
         StartGame();
-        Menu.CheckToShowFiveStarWind();
         Assert.True(Click(Menu, "FiveStarWind/BtnClose"));
         Assert.False(IsActive(Menu, "FiveStarWind"));
-        Menu.CheckToShowFiveStarWind();
-        Assert.False(IsActive(Menu, "FiveStarWind"));
         Save.JsonSaveData.HasSuperPackageOrNoAdv = true;
-        Menu.Hide();
-        Menu.Show();
+        ReloadMenu();
+        Assert.False(IsActive(Menu, "FiveStarWind"));
         Assert.False(IsActive(Menu, "NoAdv"));
     }
 
@@ -94,7 +98,7 @@ public class PlayerDataTests : GameTest
         Assert.Equal("8/10", TextOf(Menu, "Top/EnergyInfo/TxtEnergyCount"));
         int left = Data.RecoveryEnergySecond;
         Assert.InRange(left, 548, 550);
-        Assert.Equal("Full in 09:" + (left - 540).ToString("00"), TextOf(Menu, Recovery));
+        Assert.Equal("Next in 09:" + (left - 540).ToString("00"), TextOf(Menu, Recovery));
     }
 
     [Fact]
