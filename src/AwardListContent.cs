@@ -1,11 +1,10 @@
 /// <summary>
-/// A row of Resources/Content/AwardList: Count of money or energy, as AwardType says.
+/// A row of Resources/Content/AwardList: Count of money (AwardType AWARD_MONEY) or else energy.
 /// </summary>
 [System.Serializable]
 public class AwardListContent
 {
     public const int AWARD_MONEY = 0;
-    public const int AWARD_ENERGY = 1;
 
     public int Id;
     public string IconPath;

@@ -9,7 +9,12 @@ public class BaseDialog
     public Transform PanelTran;
     protected CanvasGroup _canvasGroup;
 
-    public bool IsVisble { get; private set; }
+    private bool _isVisble;
+
+    public bool IsVisble
+    {
+        get { return _isVisble; }
+    }
 
     public UIManager.UIDialogType DialogType
     {
@@ -36,7 +41,7 @@ public class BaseDialog
 
     public void Show()
     {
-        IsVisble = true;
+        _isVisble = true;
         CanvasShowLogic();
         AfterShow();
     }
@@ -49,7 +54,7 @@ public class BaseDialog
 
     public void Hide()
     {
-        IsVisble = false;
+        _isVisble = false;
         CanvasHideLogic();
         RecycleCom();
         AfterHide();

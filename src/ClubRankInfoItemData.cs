@@ -5,10 +5,10 @@ using System.Collections.Generic;
 /// </summary>
 public class ClubRankInfoItemData
 {
-    public string Name { get; private set; }
-    public int Score { get; private set; }
-    public string LogoIconPath { get; private set; }
-    public string ColorPath { get; private set; }
+    public string Name;
+    public int Score;
+    public string LogoIconPath;
+    public string ColorPath;
 
     public ClubRankInfoItemData(JsonSaveData saveData)
     {

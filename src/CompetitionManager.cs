@@ -4,10 +4,20 @@
 public class CompetitionManager : MonoSingleton<CompetitionManager>
 {
     private bool _easyTouchIsOn;
+    private CompetitionType _competionType;
+    private bool _isStart;
 
-    public CompetitionType CompetionType { get; set; }
+    public CompetitionType CompetionType
+    {
+        get { return _competionType; }
+        set { _competionType = value; }
+    }
 
-    public bool IsStart { get; set; }
+    public bool IsStart
+    {
+        get { return _isStart; }
+        set { _isStart = value; }
+    }
 
     /// <summary>
     /// Turns the fight's touch input on or off.
@@ -22,7 +32,7 @@ public class CompetitionManager : MonoSingleton<CompetitionManager>
     /// </summary>
     public void Surrender()
     {
-        IsStart = false;
+        _isStart = false;
         SaveDataManager.Instance.JsonSaveData.ClubTotalCount++;
         SaveDataManager.Instance.StarBoxerInfo.TotalCount++;
         SaveDataManager.Instance.Save();

@@ -9,26 +9,34 @@ public class MainMenuCamera : MonoBehaviour
     private const string ANIM_NAME_SHOW_VIEW = "Camera_ShowView";
     private const string ANIM_NAME_BACK_ORIGINAL_VIEW = "Camera_BackOriginalView";
 
+    private Camera _camera;
+    private Animation _anim;
+
+    void Awake()
+    {
+        _camera = GetComponent<Camera>();
+        _anim = GetComponent<Animation>();
+    }
+
     public void SetRoleCullingVisible(bool isVisible)
     {
-        Camera camera = GetComponent<Camera>();
         if (isVisible)
         {
-            camera.cullingMask |= 1 << LAYER_ROLE;
+            _camera.cullingMask |= 1 << LAYER_ROLE;
         }
         else
         {
-            camera.cullingMask &= ~(1 << LAYER_ROLE);
+            _camera.cullingMask &= ~(1 << LAYER_ROLE);
         }
     }
 
     public void PlayShowViewAnim()
     {
-        GetComponent<Animation>().Play(ANIM_NAME_SHOW_VIEW);
+        _anim.Play(ANIM_NAME_SHOW_VIEW);
     }
 
     public void PlayBackOriginalViewAnim()
     {
-        GetComponent<Animation>().Play(ANIM_NAME_BACK_ORIGINAL_VIEW);
+        _anim.Play(ANIM_NAME_BACK_ORIGINAL_VIEW);
     }
 }

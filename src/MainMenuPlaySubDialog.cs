@@ -14,7 +14,7 @@ public class MainMenuPlaySubDialog : MainMenuSubDialog
     {
         base.BindSubDialog(root);
         _btnCompetition = root.transform.Find("BtnCompetition").GetComponent<Button>();
-        _btnCompetition.onClick.AddListener(OnBtnCompetitionClick);
+        _btnCompetition.onClick.AddListener(() => { OnBtnClick(_btnCompetition); });
     }
 
     public override void Show()
@@ -23,23 +23,26 @@ public class MainMenuPlaySubDialog : MainMenuSubDialog
         MainMenuDialog.Instance.ActiveSubDialogImg(MainMenuDialog.SubDialogType.Play);
     }
 
-    private void OnBtnCompetitionClick()
+    private void OnBtnClick(Button btn)
     {
-        UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
-        if (SaveDataManager.Instance.Money < COMPETITION_COST_MONEY)
+        if (btn == _btnCompetition)
         {
-            BaseDialog<TipsDialog>.Instance.BuyMoneyTips();
-        }
-        else if (SaveDataManager.Instance.Energy < COMPETITION_COST_ENERGY)
-        {
-            BaseDialog<TipsDialog>.Instance.BuyEnergyTips();
-        }
-        else
-        {
-            PlayerDataManager.Instance.SetCompetitionCost(COMPETITION_COST_MONEY, COMPETITION_COST_ENERGY);
-            PlayerDataManager.Instance.CalculWinMoney(COMPETITION_COST_MONEY);
-            CompetitionManager.Instance.CompetionType = CompetitionType.General;
-            MatchDialog.Instance.Show();
+            UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
+            if (SaveDataManager.Instance.Money < COMPETITION_COST_MONEY)
+            {
+                BaseDialog<TipsDialog>.Instance.BuyMoneyTips();
+            }
+            else if (SaveDataManager.Instance.Energy < COMPETITION_COST_ENERGY)
+            {
+                BaseDialog<TipsDialog>.Instance.BuyEnergyTips();
+            }
+            else
+            {
+                PlayerDataManager.Instance.SetCompetitionCost(COMPETITION_COST_MONEY, COMPETITION_COST_ENERGY);
+                PlayerDataManager.Instance.CalculWinMoney(COMPETITION_COST_MONEY);
+                CompetitionManager.Instance.CompetionType = CompetitionType.General;
+                MatchDialog.Instance.Show();
+            }
         }
     }
 }

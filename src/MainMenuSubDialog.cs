@@ -5,9 +5,13 @@ using UnityEngine;
 /// </summary>
 public class MainMenuSubDialog
 {
-    protected GameObject _root;
+    private GameObject _root;
+    private bool _isVisble;
 
-    public bool IsVisble { get; private set; }
+    public bool IsVisble
+    {
+        get { return _isVisble; }
+    }
 
     public virtual void BindSubDialog(GameObject root)
     {
@@ -16,13 +20,13 @@ public class MainMenuSubDialog
 
     public virtual void Show()
     {
-        IsVisble = true;
+        _isVisble = true;
         _root.SetActive(true);
     }
 
     public void Hide()
     {
-        IsVisble = false;
+        _isVisble = false;
         _root.SetActive(false);
     }
 }

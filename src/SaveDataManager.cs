@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -54,8 +53,12 @@ public class SaveDataManager : MonoSingleton<SaveDataManager>
             new JsonEnemyClubInfo { Name = "Thunder Gym", Score = 40, LogoIconPath = "Art/Club/Logo04", ColorPath = "Art/Club/Color04" },
             new JsonEnemyClubInfo { Name = "Golden Gloves", Score = 10, LogoIconPath = "Art/Club/Logo05", ColorPath = "Art/Club/Color05" },
         };
-        data.RankScoreAwardInfos = ContentManager.Instance.DicRankScoreAwardContents.Keys
-            .Select(id => new JsonRankScoreAwardInfo { Id = id }).ToArray();
+        data.RankScoreAwardInfos = new JsonRankScoreAwardInfo[ContentManager.Instance.DicRankScoreAwardContents.Count];
+        int index = 0;
+        foreach (int id in ContentManager.Instance.DicRankScoreAwardContents.Keys)
+        {
+            data.RankScoreAwardInfos[index++] = new JsonRankScoreAwardInfo { Id = id };
+        }
         return data;
     }
 
@@ -241,7 +244,13 @@ public class SaveDataManager : MonoSingleton<SaveDataManager>
     /// </summary>
     public void GetRankScoreAward(int id)
     {
-        Array.Find(_data.RankScoreAwardInfos, info => info.Id == id).IsGot = true;
+        foreach (JsonRankScoreAwardInfo info in _data.RankScoreAwardInfos)
+        {
+            if (info.Id == id)
+            {
+                info.IsGot = true;
+            }
+        }
         Save();
         ContentManager contentMgr = ContentManager.Instance;
         RankScoreAwardContent content = contentMgr.FindContent(id, contentMgr.DicRankScoreAwardContents);

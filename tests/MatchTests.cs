@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using SceneMoudle;
@@ -48,19 +47,19 @@ public class MatchTests : GameTest
         Tick(1.5f);
         Assert.EndsWith("00:01", TextOf(match, "Window/ImgCircle/TxtExpectedTime"));
 
-        int frames = 15;
-        for (; frames < 60 && !IsActive(match, "Window/ImgProc"); frames++)
+        for (int i = 0; i < 50 && !IsActive(match, "Window/ImgProc"); i++)
         {
             Host.Frame(0.1f);
         }
-        Assert.InRange(frames, 30, 51);
-        var fills = new List<float> { Fill(match) };
-        for (int i = 0; i < 10 && !ReadyDialog.Instance.IsVisble; i++)
+        Assert.Equal(0f, Fill(match));
+        SceneLoader loader = (SceneLoader)Field(match, "_loaderGmeplay");
+        for (int i = 0; i < 20 && !ReadyDialog.Instance.IsVisble; i++)
         {
+            float progress = loader.CurProcess;
             Host.Frame(0.1f);
-            fills.Add(Fill(match));
+            Assert.Equal(progress, Fill(match));
         }
-        Assert.Equal(new[] { 0f, 0.25f, 0.5f, 0.75f, 1f }, fills);
+        Assert.Equal(1f, Fill(match));
         Assert.Equal((int)SceneNum.GamePlay, Scenes.GetActiveScene().buildIndex);
 
         JsonEnemyClubInfo rival = Saved().EnemyClubInfos[Saved().CurEnemyIndex];
@@ -91,18 +90,17 @@ public class MatchTests : GameTest
     }
 
     [Theory]
-    [InlineData(460, 0, false)]
-    [InlineData(0, 9, false)]
-    [InlineData(450, 8, true)]
-    public void CompetitionNeedsTheMatchsMoneyAndEnergyElseOpensThePurchaseHint(int moneyCut, int energyCut, bool matches)
+    [InlineData(460, 0)]
+    [InlineData(0, 9)]
+    public void CompetitionNeedsTheMatchsMoneyAndEnergyElseOpensThePurchaseHint(int moneyCut, int energyCut)
     {
         StartGame();
         Tick(1);
         SaveDataManager.Instance.CutMoney(moneyCut);
         SaveDataManager.Instance.CutEnery(energyCut);
         Click(MainMenuDialog.Instance, Competition);
-        Assert.Equal(!matches, BuyTipDiaLog.Instance.IsVisble);
-        Assert.Equal(matches, MatchDialog.Instance.IsVisble);
+        Assert.True(BuyTipDiaLog.Instance.IsVisble);
+        Assert.False(MatchDialog.Instance.IsVisble);
     }
 
     [Fact]

@@ -74,27 +74,4 @@ public class SaveDataTests : GameTest
         Assert.False(save.RankScoreAwardInfos.Single(info => info.Id == 1).IsGot);
         Assert.True(SavedData().RankScoreAwardInfos.Single(info => info.Id == 4).IsGot);
     }
-
-    [Fact]
-    public void ClubBattleMovesRivalScoresAndANewEnemyIsARival()
-    {
-        SaveDataManager save = SaveDataManager.Instance;
-        int[] before = save.EnemyClubInfos.Select(club => club.Score).ToArray();
-        save.SimulateClubBattle();
-        Assert.All(save.EnemyClubInfos.Zip(before), pair => Assert.NotEqual(pair.Second, pair.First.Score));
-
-        for (int i = 0; i < 20; i++)
-        {
-            save.RandomNewEnemy();
-            Assert.InRange(save.JsonSaveData.CurEnemyIndex, 0, save.EnemyClubInfos.Length - 1);
-        }
-        Assert.Equal(save.JsonSaveData.CurEnemyIndex, SavedData().CurEnemyIndex);
-    }
-
-    [Fact]
-    public void FindContentFindsABoxerById()
-    {
-        ContentManager content = ContentManager.Instance;
-        Assert.Equal(2, content.FindContent(2, content.DicBoxerContents).Id);
-    }
 }

@@ -26,8 +26,6 @@ namespace UnityEngine
         private float _time;
         private int _plays;
 
-        public bool isPlaying { get { return _current != null; } }
-
         public AnimationClip GetClip(string clipName)
         {
             AnimationClip clip;

@@ -73,7 +73,7 @@ namespace UnityEngine.UI
         private float _fillAmount = 1;
         public Sprite sprite;
         public Color color = Color.white;
-        public float fillAmount { get { return _fillAmount; } set { _fillAmount = Mathf.Clamp(value, 0f, 1f); } }
+        public float fillAmount { get { return _fillAmount; } set { _fillAmount = Math.Clamp(value, 0f, 1f); } }
         public RectTransform rectTransform { get { return (RectTransform)transform; } }
     }
 
@@ -81,7 +81,6 @@ namespace UnityEngine.UI
     {
         public class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
-        public bool interactable = true;
     }
 }
 

@@ -39,7 +39,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static int Clamp(int value, int min, int max) { return Math.Max(min, Math.Min(max, value)); }
-        public static float Clamp(float value, float min, float max) { return Math.Max(min, Math.Min(max, value)); }
     }
 
     public static class Random

@@ -16,7 +16,7 @@ namespace UnityEngine
             List<GameObject> live = GameObject.All.Where(g => g.activeInHierarchy).ToList();
             foreach (MonoBehaviour mb in live.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
             {
-                if (!mb || !mb.enabled || !mb.gameObject.activeInHierarchy) continue;
+                if (!mb || !mb.gameObject.activeInHierarchy) continue;
                 if (!mb.started)
                 {
                     mb.started = true;
@@ -25,7 +25,7 @@ namespace UnityEngine
                 mb.Call("Update");
             }
             foreach (Animation anim in live.SelectMany(g => g.components.OfType<Animation>()).ToList())
-                if (anim && anim.enabled && anim.gameObject.activeInHierarchy) anim.Advance(Time.deltaTime);
+                if (anim && anim.gameObject.activeInHierarchy) anim.Advance(Time.deltaTime);
             SceneManager.Advance();
             Input.down.Clear();
             Input.up.Clear();
@@ -40,10 +40,10 @@ namespace UnityEngine
             Frame(0);
         }
 
-        /// <summary>Clicks as a pointer would: only an active, interactable button under no blocking CanvasGroup.</summary>
+        /// <summary>Clicks as a pointer would: only an active button under no blocking CanvasGroup.</summary>
         public static bool Click(Button button)
         {
-            if (!button || !button.gameObject.activeInHierarchy || !button.interactable) return false;
+            if (!button || !button.gameObject.activeInHierarchy) return false;
             for (Transform t = button.transform; t != null; t = t.parent)
             {
                 CanvasGroup group = t.GetComponent<CanvasGroup>();

@@ -48,7 +48,7 @@ namespace UnityEngine.SceneManagement
         {
             foreach (AsyncOperation op in _loading.ToArray())
             {
-                op.progress = Mathf.Clamp(op.progress + 0.25f, 0f, 1f);
+                op.progress = System.Math.Min(op.progress + 0.25f, 1f);
                 if (op.progress < 1f) continue;
                 _loading.Remove(op);
                 op.isDone = true;
