@@ -358,8 +358,14 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		ShowRecoveryEnergyTime();
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			Application.Quit();
-
+			if (_isFirstExit)
+			{
+				_isFirstExit = false;
+			}
+			else
+			{
+				Application.Quit();
+			}
 		}
 		// Counts time since the back key was first pressed and resets the flag after 5 seconds.
 		if (!_isFirstExit)

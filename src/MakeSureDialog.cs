@@ -87,19 +87,18 @@ public class MakeSureDialog : BaseDialog<MakeSureDialog>
     {
         UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
         // Either handler may be null; the dialog still closes.
+        // Hide runs before the handler, so a handler may open this dialog again.
+        Hide();
         if (_onBtnYesHandle != null)
             _onBtnYesHandle();
-        // Hide runs after the handler, so a handler that opens this dialog again is closed at
-        // once.
-        Hide();
     }
 
     private void OnBtnNoClick()
     {
         UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
+        Hide();
         if (_onBtnNoHandle != null)
             _onBtnNoHandle();
-        Hide();
     }
     #endregion
 }

@@ -17,9 +17,9 @@ public class PlayerControl : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        // While the pointer is over UI, the whole frame is skipped, so UI clicks never turn into
-        // punches and keys are ignored too.
-        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject())
+        // While the pointer is over UI, the frame is skipped, so UI clicks never turn into
+        // punches and keys are ignored too; only the release of Space still closes the guard.
+        if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject() && !Input.GetKeyUp(KeyCode.Space))
             return;
 
         // This is null when no InputCommond sits on the same GameObject, and then all keys are

@@ -229,9 +229,14 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void EscapeQuitsFromTheMainMenu()
+    public void EscapeTwiceWithinFiveSecondsQuitsFromTheMainMenu()
     {
         StartGame();
+        Host.Press(KeyCode.Escape);
+        Assert.False(Application.quitRequested);
+        Tick(6);
+        Host.Press(KeyCode.Escape);
+        Assert.False(Application.quitRequested);
         Host.Press(KeyCode.Escape);
         Assert.True(Application.quitRequested);
     }

@@ -46,6 +46,10 @@ public class PlayerDataTests : GameTest
         Assert.True(Click(m, "Window/Content/BtnNo"));
         Assert.False(m.IsVisble);
         Assert.Equal("noyes", got);
+        m.SetMakeSureText("Leave?", () => m.SetMakeSureText("Sure?", null, null), null);
+        Assert.True(Click(m, "Window/Content/BtnYes"));
+        Assert.True(m.IsVisble);
+        Assert.Equal("Sure?", TextOf(m, "Window/Content/TxtDes"));
 
         Assert.True(Click(Menu, "NoAdv/BtnNoAdv"));
         SuperPackageOrAdvDialog s = SuperPackageOrAdvDialog.Instance;
