@@ -46,7 +46,7 @@ public class BuyTipDiaLog : BaseDialog<BuyTipDiaLog>
     {
         if (btn == _ButtonClose)
         {
-            BuyTipDiaLog.Instance.Hide();
+            Hide();
 
             UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
 

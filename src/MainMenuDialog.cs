@@ -325,7 +325,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 			_goNoAdv.SetActive(false);
 		}
 		_btnsign.gameObject.SetActive (true);
-		BaseDialog<EvaluationDialog>.Instance.OnGetEvaluationAwardEvent += CheckToShowFiveStarWind;
+		EvaluationDialog.Instance.OnGetEvaluationAwardEvent += CheckToShowFiveStarWind;
 
 		SaveDataManager.Instance.OnMoneyRefreshEvent += ShowMoney;
 		SaveDataManager.Instance.OnEneryRefreshEvent += ShowEnery;
@@ -349,7 +349,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		UITimerManager.Instance.UpdateDelegateEvent -= Update;
 
 		//移除监听事件
-		BaseDialog<EvaluationDialog>.Instance.OnGetEvaluationAwardEvent -= CheckToShowFiveStarWind;
+		EvaluationDialog.Instance.OnGetEvaluationAwardEvent -= CheckToShowFiveStarWind;
 	}
 
 	public override void Update()
@@ -662,12 +662,12 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		else if (btn == _btnAddEnergy)
 		{
 			UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
-			BaseDialog<TipsDialog>.Instance.BuyEnergyTips();
+			TipsDialog.Instance.BuyEnergyTips();
 		}
 		else if (btn == _btnAddMoney)
 		{
 			UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
-			BaseDialog<TipsDialog>.Instance.BuyMoneyTips();
+			TipsDialog.Instance.BuyMoneyTips();
 		}
 		else if (btn == _btnBoxerMenu)
 		{
@@ -717,8 +717,8 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		if (btn == _btnOpenClubInfo)
 		{
 			UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
-			BaseDialog<ClubInfoDialog>.Instance.PlayAnimDialogIn();
-			BaseDialog<ClubInfoDialog>.Instance.SetHierarchy(true, 0);
+			ClubInfoDialog.Instance.PlayAnimDialogIn();
+			ClubInfoDialog.Instance.SetHierarchy(true, 0);
 			LorroFenAdManager.Instance.OnEvent("RankNum");
 		}
 		#region 有奖评价按钮
@@ -728,27 +728,27 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		}
 		else if (btn == _btnFiveStarWind)
 		{
-			BaseDialog<EvaluationDialog>.Instance.PlayAnimIn();
+			EvaluationDialog.Instance.PlayAnimIn();
 		}
 		#endregion
 		#region 无广告按钮
 		else if (btn == _btnNoAdv)
 		{
-			BaseDialog<SuperPackageOrAdvDialog>.Instance.SetSuperPackageOrNoAdv = false;
-			BaseDialog<SuperPackageOrAdvDialog>.Instance.PlayAnimIn();
+			SuperPackageOrAdvDialog.Instance.SetSuperPackageOrNoAdv = false;
+			SuperPackageOrAdvDialog.Instance.PlayAnimIn();
 		}
 		#endregion
 		#region vip
 		else if (btn == _BtnVipShow)
 		{
-			BaseDialog<VipDialog>.Instance.PlayAnimIn();
-			BaseDialog<VipDialog>.Instance.SetHierarchy(true,0);
-			BaseDialog<VipDialog>.Instance.RefreshVipBtnState();
+			VipDialog.Instance.PlayAnimIn();
+			VipDialog.Instance.SetHierarchy(true,0);
+			VipDialog.Instance.RefreshVipBtnState();
 		}
 		#endregion
 		else if (btn == ZombieShow) {
-			BaseDialog<ZombieDialog>.Instance.Show();
-			BaseDialog<ZombieDialog>.Instance.SetHierarchy (true, 0);
+			ZombieDialog.Instance.Show();
+			ZombieDialog.Instance.SetHierarchy (true, 0);
 		}
 		#region 免费金币
 			else if(btn == _freeGold){
@@ -775,8 +775,8 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		}else if(btn == _btnsign)
 		{
 			UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
-			BaseDialog<ClockInDialog>.Instance.Show();
-			BaseDialog<ClockInDialog>.Instance.SetHierarchy(true,0);
+			ClockInDialog.Instance.Show();
+			ClockInDialog.Instance.SetHierarchy(true,0);
 		}
 		#endregion
 	}
@@ -882,7 +882,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		if (PlayerPrefsTools.HaveGetEvaluationAward)
 		{
 			_fiveStarWind.SetActive(false);
-			BaseDialog<EvaluationDialog>.Instance.Hide();
+			EvaluationDialog.Instance.Hide();
 		}
 		else if (!PlayerDataManager.Instance.ClosedFiveStarWind)
 		{
@@ -893,7 +893,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		else
 		{
 			_fiveStarWind.SetActive(false);
-			BaseDialog<EvaluationDialog>.Instance.Hide();
+			EvaluationDialog.Instance.Hide();
 		}
 	}
 

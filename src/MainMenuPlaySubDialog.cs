@@ -30,11 +30,11 @@ public class MainMenuPlaySubDialog : MainMenuSubDialog
             UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
             if (SaveDataManager.Instance.Money < COMPETITION_COST_MONEY)
             {
-                BaseDialog<TipsDialog>.Instance.BuyMoneyTips();
+                TipsDialog.Instance.BuyMoneyTips();
             }
             else if (SaveDataManager.Instance.Energy < COMPETITION_COST_ENERGY)
             {
-                BaseDialog<TipsDialog>.Instance.BuyEnergyTips();
+                TipsDialog.Instance.BuyEnergyTips();
             }
             else
             {

@@ -125,12 +125,12 @@ public class MatchDialog : BaseDialog<MatchDialog>
                     // The steps run in order: new enemy, hand the loader to ReadyDialog, leave the
                     // main menu, charge the match cost, then swap dialogs.
                     SaveDataManager.Instance.RandomNewEnemy();
-                    BaseDialog<ReadyDialog>.Instance.BindLoader(_loaderGmeplay);
-                    BaseDialog<MainMenuDialog>.Instance.ShowCameraReady();
-                    BaseDialog<MainMenuDialog>.Instance.Hide();
+                    ReadyDialog.Instance.BindLoader(_loaderGmeplay);
+                    MainMenuDialog.Instance.ShowCameraReady();
+                    MainMenuDialog.Instance.Hide();
                     PlayerDataManager.Instance.CutCompetitionCost();
                     Hide();
-                    BaseDialog<ReadyDialog>.Instance.Show();
+                    ReadyDialog.Instance.Show();
                     // Stage None stops both branches, so this block runs once even though Update
                     // keeps running until AfterHide.
                     _stage = Stage.None;

@@ -363,7 +363,7 @@ public class PlayerDataManager : MonoBehaviour {
         Debug.Log("每日显示签到面板 刷新签到标志");
         PlayerPrefs.SetInt(Signed, 0);
 
-        BaseDialog<ClockInDialog>.Instance.Show();
+        ClockInDialog.Instance.Show();
         _haveDayAward = false;
         SaveDataManager.Instance.RefreshDayAwardRecordTime();
     }
@@ -593,7 +593,7 @@ public class PlayerDataManager : MonoBehaviour {
     public void GetVideoAwardMoney()
     {
         SaveDataManager.Instance.AddMoney(200);
-        BaseDialog<TipsDialog>.Instance.ShowGetItemTips(UtilsTools.MoneyIconPath, UtilsTools.ItemMoneyName, 200, null);
+        TipsDialog.Instance.ShowGetItemTips(UtilsTools.MoneyIconPath, UtilsTools.ItemMoneyName, 200, null);
         DoneGetVideoAdAwardMoney();
     }
 
@@ -601,7 +601,7 @@ public class PlayerDataManager : MonoBehaviour {
     public void GetVideoAwardEnergy()
     {
         SaveDataManager.Instance.RecoveryEnergy(3);
-        BaseDialog<TipsDialog>.Instance.ShowGetItemTips(UtilsTools.EnergyIconPath, UtilsTools.ItemEnergyName, 3, null);
+        TipsDialog.Instance.ShowGetItemTips(UtilsTools.EnergyIconPath, UtilsTools.ItemEnergyName, 3, null);
         DoneGetVideoAdAwardEnergy();
     }
 
