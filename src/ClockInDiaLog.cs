@@ -129,7 +129,7 @@ public class ClockInDialog : BaseDialog<ClockInDialog>
             // PlayerPrefs.GetInt returns 0 for a missing key, so a player with no saved "Signed"
             // value counts as not yet signed. If no video is available, or the player has already
             // signed, the click does nothing but play the sound.
-            if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN) && PlayerPrefs.GetInt("Signed") == 0)
+            if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN) && PlayerPrefs.GetInt(PlayerDataManager.Signed) == 0)
             {
                 // Everything in the callback, including the reward, runs only when the ad manager
                 // invokes it.
@@ -151,7 +151,7 @@ public class ClockInDialog : BaseDialog<ClockInDialog>
                         PlayerDataManager.Instance.TotalSignedSucess();
                         // Save writes the flag to disk right away, so a restart after the reward
                         // cannot allow a second paid check-in.
-                        PlayerPrefs.SetInt("Signed",1);
+                        PlayerPrefs.SetInt(PlayerDataManager.Signed,1);
                         PlayerPrefs.Save();
                     });
             }

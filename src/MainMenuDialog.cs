@@ -409,7 +409,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		int curTime = GetTimeNowTimeStamp();
 		// Seconds since the last free gold claim, both in the same local epoch timestamp. A
 		// missing key reads as 0, which gives a large value and so no cooldown.
-		int cool = curTime - PlayerPrefs.GetInt ("LastFreeGoldDay");
+		int cool = curTime - PlayerPrefs.GetInt (PlayerDataManager.LastFreeGoldRecordStamp);
 		return cool;
 	}
 
@@ -421,7 +421,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		get { 
 			// Remaining cooldown, kept between 0 and 60. A claim 45 seconds ago gives 15, one 90
 			// seconds ago gives 0, and a future stored time gives 60.
-			return Mathf.Clamp (60 - CoolTime (), 0, 60);
+			return Mathf.Clamp (PlayerDataManager.FreeGoldTimeInterval - CoolTime (), 0, PlayerDataManager.FreeGoldTimeInterval);
 		}
 	}
 
@@ -768,7 +768,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 					//记录当天领取时间
 					SaveDataManager.Instance.RefreshVideoAdAwardMoneyRecordTime();
 					//记录保存点击免费金币领取时间
-					PlayerPrefs.SetInt ("LastFreeGoldDay", GetTimeNowTimeStamp());
+					PlayerPrefs.SetInt (PlayerDataManager.LastFreeGoldRecordStamp, GetTimeNowTimeStamp());
 						//隐藏免费金币按钮
 						_freeGold.gameObject.SetActive(false);
 				});
