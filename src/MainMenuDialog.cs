@@ -409,8 +409,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		int curTime = GetTimeNowTimeStamp();
 		// Seconds since the last free gold claim, both in the same local epoch timestamp. A
 		// missing key reads as 0, which gives a large value and so no cooldown.
-		int cool = curTime - PlayerPrefs.GetInt (PlayerDataManager.LastFreeGoldRecordStamp);
-		return cool;
+		return curTime - PlayerPrefs.GetInt (PlayerDataManager.LastFreeGoldRecordStamp);
 	}
 
 	/// <summary>

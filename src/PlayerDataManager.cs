@@ -813,8 +813,7 @@ public class PlayerPrefsTools
         get
         {
             string lastTimeStr = PlayerPrefs.GetString(PlayerPrefsName.LastRecoveryEnergyTime, UtilsTools.GetTimeNowTimeStamp().ToString());
-            long lasrTimeStamp = System.Int64.Parse(lastTimeStr);
-            return lasrTimeStamp;
+            return System.Int64.Parse(lastTimeStr);
         }
     }
 
