@@ -37,9 +37,9 @@ public class ClubInfoDialog : BaseDialog<ClubInfoDialog>
     private Button _btnClose;
     
     private Animation _anim;
-    public CanvasGroup _windowCanavsGroup;
+    public CanvasGroup _windowCanvasGroup;
     public Transform _clubRankItemRoot;
-    private Transform _rankAwarditemRoot;
+    private Transform _rankAwardItemRoot;
 
     public delegate void GetRankAwardEventHandle(int rankAwardId);
     public event GetRankAwardEventHandle AfterGetRankAwardEvent;
@@ -71,9 +71,9 @@ public class ClubInfoDialog : BaseDialog<ClubInfoDialog>
         _imgSuperStarBoxer = PanelTran.Find("Window/Content/ClubInfo/ImgMask/ImgIcon").GetComponent<Image>();
         _imgClubExp = PanelTran.Find("Window/Content/ClubInfo/ClubInfo/LevelBar/Bar").GetComponent<Image>();
         _btnClose = PanelTran.Find("Window/Content/BtnClose").GetComponent<Button>();
-        _windowCanavsGroup = PanelTran.Find("Window").GetComponent<CanvasGroup>();
+        _windowCanvasGroup = PanelTran.Find("Window").GetComponent<CanvasGroup>();
         _clubRankItemRoot = PanelTran.Find("Window/Content/Scroll View/Viewport/Content");
-        _rankAwarditemRoot = PanelTran.Find("Window/Content/RankGiftInfo");
+        _rankAwardItemRoot = PanelTran.Find("Window/Content/RankGiftInfo");
         _anim = PanelTran.GetComponent<Animation>();
         AnimationEventLoader anim = AnimationEventLoader.BuildBind(_anim);
         // Hiding is driven by an event at time 1.0 of the out clip. The dialog closes when the out
@@ -162,7 +162,7 @@ public class ClubInfoDialog : BaseDialog<ClubInfoDialog>
         JsonRankScoreAwardInfo[] rankScoreAwardInfos = SaveDataManager.Instance.RankScoreAwardInfos;
         for (int i = 0; i < rankScoreAwardInfos.Length;i++ )
         {
-            RankAwardItem tmpRankAwardItem = new RankAwardItem(UIComType.RankAwardItem, _rankAwarditemRoot);
+            RankAwardItem tmpRankAwardItem = new RankAwardItem(UIComType.RankAwardItem, _rankAwardItemRoot);
             tmpRankAwardItem.SetCom(rankScoreAwardInfos[i]);
             tmpRankAwardItem.SetVisble(true);
             _listRankAwardItems.Add(tmpRankAwardItem);
@@ -174,12 +174,12 @@ public class ClubInfoDialog : BaseDialog<ClubInfoDialog>
     /// The award is claimed in save data first, then listeners are notified with the same id, so
     /// handlers see the updated data.
     /// </summary>
-    public void GetRankAward(int rankAwardid)
+    public void GetRankAward(int rankAwardId)
     {
-        SaveDataManager.Instance.GetRankScoreAward(rankAwardid);
+        SaveDataManager.Instance.GetRankScoreAward(rankAwardId);
         if (AfterGetRankAwardEvent != null)
         {
-            AfterGetRankAwardEvent(rankAwardid);
+            AfterGetRankAwardEvent(rankAwardId);
         }
     }
 
@@ -215,7 +215,7 @@ public class ClubInfoDialog : BaseDialog<ClubInfoDialog>
         _anim.Play(ANIM_DIALOG_IN);
         // Input is enabled together with the in animation, undoing the block set by
         // PlayAnimDialogOut.
-        _windowCanavsGroup.blocksRaycasts = true;
+        _windowCanvasGroup.blocksRaycasts = true;
 
 
     }
@@ -225,7 +225,7 @@ public class ClubInfoDialog : BaseDialog<ClubInfoDialog>
         _anim.Play(ANIM_DIALOG_OUT);
         // Input is blocked while the out animation plays, so the window cannot be clicked again
         // before it hides.
-        _windowCanavsGroup.blocksRaycasts = false;
+        _windowCanvasGroup.blocksRaycasts = false;
 
 
     }

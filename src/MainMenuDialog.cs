@@ -73,7 +73,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 	private CanvasGroup _canvasGroupSubDialogBlocking; //SubDialog动画播放时候屏蔽其他操作的Panel
 
 	//相机
-	private MainMenuCamera _cameraMaineMenu;//主菜单相机
+	private MainMenuCamera _cameraMainMenu;//主菜单相机
 	private Camera _cameraReady;//就绪界面相机
 
 	//动画
@@ -491,7 +491,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 	}
 	public void BindCamera(MainMenuCamera cameraMainMenu, Camera cameraReady)
 	{
-		_cameraMaineMenu = cameraMainMenu;
+		_cameraMainMenu = cameraMainMenu;
 		_cameraReady = cameraReady;
 	}
 	public void ShowCameraMainMenu()
@@ -500,16 +500,16 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		{
 			_cameraReady.gameObject.SetActive(false);
 		}
-		if (_cameraMaineMenu != null)
+		if (_cameraMainMenu != null)
 		{
-			_cameraMaineMenu.gameObject.SetActive(true);
+			_cameraMainMenu.gameObject.SetActive(true);
 		}
 	}
 	public void ShowCameraReady()
 	{
-		if (_cameraMaineMenu != null)
+		if (_cameraMainMenu != null)
 		{
-			_cameraMaineMenu.gameObject.SetActive(false);
+			_cameraMainMenu.gameObject.SetActive(false);
 		}
 		if (_cameraReady != null)
 		{
@@ -518,7 +518,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 	}
 	public void SetCameraMainMenuRoleCullingMaskVisible(bool isVisible)
 	{
-		_cameraMaineMenu.SetRoleCullingVisible(isVisible);
+		_cameraMainMenu.SetRoleCullingVisible(isVisible);
 	}
 	public void BindMainMenuStartInComm(MainMenuStartIn mainMenuStartIn)
 	{
@@ -565,7 +565,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 		_animLoadingBoxerTips.gameObject.SetActive(false);//拳手加载提示期间不显示，动画播放完成之后显示
 		SetLoadingBoxerTipsPos(_posLoadingBoxerTipsShop);
 		// The camera moves along with the UI slide. PlayShopOut plays the reverse.
-		_cameraMaineMenu.PlayShowViewAnim();
+		_cameraMainMenu.PlayShowViewAnim();
 	}
 	void OnPlayShopInEnd()
 	{
@@ -585,7 +585,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog>
 	{
 		SetSubDialogBlockingVisble(true);
 		_anim.Play(ANIM_NAME_SHOP_OUT);
-		_cameraMaineMenu.PlayBackOriginalViewAnim();
+		_cameraMainMenu.PlayBackOriginalViewAnim();
 	}
 	private void OnPlayShopOutEnd()
 	{

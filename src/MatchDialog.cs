@@ -33,7 +33,7 @@ public class MatchDialog : BaseDialog<MatchDialog>
     private float _curWaitTime; //表示等待的时间
     private float _curMatchTime;//表示还需要等待的匹配时间
 
-    private SceneLoader _loaderGmeplay;
+    private SceneLoader _loaderGameplay;
 
     private FilledHorizontalImgBar _filledHorizontalImg;
     private Animation _anim;
@@ -112,20 +112,20 @@ public class MatchDialog : BaseDialog<MatchDialog>
                     _imgProcessBottom.gameObject.SetActive(true);
                     _imgProcess.gameObject.SetActive(true);
                     _filledHorizontalImg.SetFillAmount(0);
-                    _loaderGmeplay = SceneManager.Instance.LoadSceneWithOutLoadingScene((int)SceneNum.GamePlay);
+                    _loaderGameplay = SceneManager.Instance.LoadSceneWithOutLoadingScene((int)SceneNum.GamePlay);
                     _stage = Stage.Two;
                 }
                 break;
             case Stage.Two:
                 // The loader is only set when the stage moves to Two, so it is never read before
                 // that.
-                _filledHorizontalImg.SetFillAmount(_loaderGmeplay.CurProcess);
-                if (_loaderGmeplay.IsLoadComplete)
+                _filledHorizontalImg.SetFillAmount(_loaderGameplay.CurProcess);
+                if (_loaderGameplay.IsLoadComplete)
                 {
                     // The steps run in order: new enemy, hand the loader to ReadyDialog, leave the
                     // main menu, charge the match cost, then swap dialogs.
                     SaveDataManager.Instance.RandomNewEnemy();
-                    ReadyDialog.Instance.BindLoader(_loaderGmeplay);
+                    ReadyDialog.Instance.BindLoader(_loaderGameplay);
                     MainMenuDialog.Instance.ShowCameraReady();
                     MainMenuDialog.Instance.Hide();
                     PlayerDataManager.Instance.CutCompetitionCost();

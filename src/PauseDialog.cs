@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class PauseDialog : BaseDialog<PauseDialog>
 {
-    private Text _txtPauaseTitle;
+    private Text _txtPauseTitle;
     private Text _txtSoundTitle;
     private Text _txtMusicTitle;
     private Text _txtExitGameTitle; //退出游戏
@@ -22,7 +22,7 @@ public class PauseDialog : BaseDialog<PauseDialog>
     public override void Init()
     {
         base.Init();
-        _txtPauaseTitle = PanelTran.Find("TxtTitle").GetComponent<Text>();
+        _txtPauseTitle = PanelTran.Find("TxtTitle").GetComponent<Text>();
         _txtSoundTitle = PanelTran.Find("SoundSwitch/TxtName").GetComponent<Text>();
         _txtMusicTitle = PanelTran.Find("MusicSwitch/TxtName").GetComponent<Text>();
         _txtExitGameTitle = PanelTran.Find("ExitSwitch/TxtName").GetComponent<Text>();
@@ -52,7 +52,7 @@ public class PauseDialog : BaseDialog<PauseDialog>
         UISounds.Instance.PlaySound(UISounds.UISoundType.DialogShow);
         _txtMusicTitle.text = LanguageManager.Instance.GetValue(1010003);
         _txtSoundTitle.text = LanguageManager.Instance.GetValue(1010002);
-        _txtPauaseTitle.text = LanguageManager.Instance.GetValue(1010001);
+        _txtPauseTitle.text = LanguageManager.Instance.GetValue(1010001);
         _txtExitGameTitle.text = LanguageManager.Instance.GetValue(1010004);
         //根据对战类型决定退出按钮的文本信息
         switch (CompetitionManager.Instance.CompetionType)

@@ -8,7 +8,7 @@ public class RankAwardInfoDialog : BaseDialog<RankAwardInfoDialog>
 
     private Button _btnClose;
     private Text _txtTitle;
-    private Text _txtTtileDes;
+    private Text _txtTitleDes;
     private Text _txtInfo;
     private Image _imgIcon;
     private Transform _awardInfoItemRoot;
@@ -20,7 +20,7 @@ public class RankAwardInfoDialog : BaseDialog<RankAwardInfoDialog>
         base.Init();
         _btnClose = PanelTran.Find("BtnClose").GetComponent<Button>();
         _txtTitle = PanelTran.Find("Content/TxtTitle").GetComponent<Text>();
-        _txtTtileDes = PanelTran.Find("Content/TxtTitle/TxtInfo").GetComponent<Text>();
+        _txtTitleDes = PanelTran.Find("Content/TxtTitle/TxtInfo").GetComponent<Text>();
         _txtInfo = PanelTran.Find("Content/TxtInfo").GetComponent<Text>();
         _imgIcon = PanelTran.Find("Content/ImgGift/Img").GetComponent<Image>();
         _awardInfoItemRoot = PanelTran.Find("Content/AwardInfoItemRoot");
@@ -33,7 +33,7 @@ public class RankAwardInfoDialog : BaseDialog<RankAwardInfoDialog>
         base.AfterShow();
         UISounds.Instance.PlaySound(UISounds.UISoundType.DialogShow);
         _txtTitle.text = LanguageManager.Instance.GetValue(1012002);
-        _txtTtileDes.text = LanguageManager.Instance.GetValue(1012003);
+        _txtTitleDes.text = LanguageManager.Instance.GetValue(1012003);
     }
 
     /// <summary>

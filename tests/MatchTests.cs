@@ -52,7 +52,7 @@ public class MatchTests : GameTest
             Host.Frame(0.1f);
         }
         Assert.Equal(0f, Fill(match));
-        SceneLoader loader = (SceneLoader)Field(match, "_loaderGmeplay");
+        SceneLoader loader = (SceneLoader)Field(match, "_loaderGameplay");
         for (int i = 0; i < 20 && !ReadyDialog.Instance.IsVisble; i++)
         {
             float progress = loader.CurProcess;
@@ -67,7 +67,7 @@ public class MatchTests : GameTest
         Assert.Equal(rival.Score.ToString(), TextOf(ReadyDialog.Instance, "Enemy/TxtScore"));
         Assert.False(match.IsVisble);
         Assert.False(MainMenuDialog.Instance.IsVisble);
-        Assert.False(((Component)Field(MainMenuDialog.Instance, "_cameraMaineMenu")).gameObject.activeSelf);
+        Assert.False(((Component)Field(MainMenuDialog.Instance, "_cameraMainMenu")).gameObject.activeSelf);
         Assert.True(((Component)Field(MainMenuDialog.Instance, "_cameraReady")).gameObject.activeSelf);
         Tick(2);
         Assert.Equal(450, Saved().Money);
